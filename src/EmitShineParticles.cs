@@ -1,20 +1,20 @@
 using UnityEngine;
 
-public class EmitSlectionParticle : MonoBehaviour
+public class EmitShineParticles : MonoBehaviour
 {
 
-	private static EmitSlectionParticle instance;
+	private static EmitShineParticles instance;
 
 	/// <summary>
 	/// Falls back to FindObjectOfType when read before Start has assigned this instance.
 	/// </summary>
-	public static EmitSlectionParticle Instance
+	public static EmitShineParticles Instance
 	{
 		get
 		{
 			if (instance == null)
 			{
-				instance = FindObjectOfType<EmitSlectionParticle>();
+				instance = FindObjectOfType<EmitShineParticles>();
 			}
 			return instance;
 		}
