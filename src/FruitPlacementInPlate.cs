@@ -43,9 +43,9 @@ public class FruitPlacementInPlate : MonoBehaviour {
 			GetComponent<ToolController>().enabled = false;
 			Vector3 finalPos = new Vector3(placementpostion.transform.position.x, placementpostion.transform.position.y, 0);
 			TweenPosition.Begin(gameObject, 0.7f, finalPos, true);
-			// Strictly greater. With NumberOfSlices 3, the fourth placed slice sends
-			// ActiveNextButton to this object and its parents.
-			if (Singleton<GameManager>.Instance.sliceNumber > Singleton<GameManager>.Instance.NumberOfSlices)
+			// With NumberOfSlices 3, the third placed slice sends ActiveNextButton to this object
+			// and its parents.
+			if (Singleton<GameManager>.Instance.sliceNumber >= Singleton<GameManager>.Instance.NumberOfSlices)
 			{
 				SendMessageUpwards("ActiveNextButton");
 			}

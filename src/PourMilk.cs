@@ -26,7 +26,7 @@ public class PourMilk : MonoBehaviour {
 		toolDone = false;
 	}
 	
-	public void OnParentPress()
+	public void ParentPressed()
 	{ 
 		if (!toolDone)
 		{
@@ -40,7 +40,7 @@ public class PourMilk : MonoBehaviour {
 	/// The first release sets toolDone, so the gesture stays hidden once the jug has been grabbed
 	/// and let go.
 	/// </summary>
-	public void OnParentRelease()
+	public void ParentReleased()
 	{
 		if (!toolDone)
 		{
