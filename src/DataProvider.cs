@@ -13,7 +13,7 @@ public static class DataProvider
 		return GetDictionary("Glass", 8);
 	}
 
-	public static Dictionary<string, BaseItem> GeUmbrelaaDictionary()
+	public static Dictionary<string, BaseItem> GetUmbrellaDictionary()
 	{
 		return GetDictionary("Umbrella", 4);
 	}

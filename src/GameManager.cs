@@ -80,7 +80,7 @@ public class GameManager : Singleton<GameManager>
         // All item tables are rebuilt from DataProvider on every Awake.
         glassDictionary = DataProvider.GetGlassDictionary();
 
-        umbrellaDictionary = DataProvider.GeUmbrelaaDictionary();
+        umbrellaDictionary = DataProvider.GetUmbrellaDictionary();
 
         glassFruitDictionary = DataProvider.GetGlassFruitDictionary();
 

@@ -39,7 +39,7 @@ public class CoreTests : GameTest
 		glasses["2"].SaveData();
 		Assert.False(DataProvider.GetGlassDictionary()["2"].ValidateItem());
 		Assert.True(DataProvider.GetGlassDictionary()["3"].ValidateItem());
-		Assert.True(DataProvider.GeUmbrelaaDictionary()["2"].ValidateItem());
+		Assert.True(DataProvider.GetUmbrellaDictionary()["2"].ValidateItem());
 	}
 
 	[Fact]
