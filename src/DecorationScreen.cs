@@ -413,12 +413,10 @@ public class DecorationScreen : BasePanel
 	{
 		powderTexture.transform.GetChild (0).gameObject.GetComponent<ParticleEmitter> ().emit = true;
 
-		// The string must match the method name exactly, spelling included, or Invoke never calls
-		// it.
-		Invoke ("StopPArticle", 2f);	
+		Invoke ("StopParticle", 2f);	
 	}
 
-	void StopPArticle()
+	void StopParticle()
 	{
 		powderTexture.transform.GetChild (0).gameObject.GetComponent<ParticleEmitter> ().emit = false;
 		powderTexture.gameObject.GetComponent<TweenPosition> ().PlayReverse ();
