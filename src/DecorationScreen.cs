@@ -194,7 +194,7 @@ public class DecorationScreen : BasePanel
 		// "bin" is the trash slot: it clears the choice instead of looking it up, so it must never
 		// be a dictionary key.
 		if (ItemName == "bin") {
-			Singleton<SoundManager>.Instance.PlaytrashSound ();
+			Singleton<SoundManager>.Instance.PlayTrashSound ();
 
 			Singleton<GameManager>.Instance.glassName = null;
 			this.glassTexture.mainTexture = null;
@@ -277,7 +277,7 @@ public class DecorationScreen : BasePanel
 	public void UmbrellaItemClicked(string ItemName)
 	{
 		if (ItemName == "bin") {
-			Singleton<SoundManager>.Instance.PlaytrashSound ();
+			Singleton<SoundManager>.Instance.PlayTrashSound ();
 
 			Singleton<GameManager>.Instance.umbrellaName = null;
 			this.umbrellaTexture.mainTexture = null;
@@ -309,7 +309,7 @@ public class DecorationScreen : BasePanel
 	public void GlassFruitItemClicked(string ItemName)
 	{
 		if (ItemName == "bin") {
-			Singleton<SoundManager>.Instance.PlaytrashSound ();
+			Singleton<SoundManager>.Instance.PlayTrashSound ();
 
 			Singleton<GameManager>.Instance.glassFruitName = null;
 			this.glassFruitTexture.mainTexture = null;
@@ -341,7 +341,7 @@ public class DecorationScreen : BasePanel
 	public void StrawsItemClicked(string ItemName)
 	{
 		if (ItemName == "bin") {
-			Singleton<SoundManager>.Instance.PlaytrashSound ();
+			Singleton<SoundManager>.Instance.PlayTrashSound ();
 
 			Singleton<GameManager>.Instance.strawName = null;
 			this.strawTexture.mainTexture = null;
@@ -371,7 +371,7 @@ public class DecorationScreen : BasePanel
 	public void PowderItemClicked(string ItemName)
 	{
 		if (ItemName =="bin") {
-			Singleton<SoundManager>.Instance.PlaytrashSound();
+			Singleton<SoundManager>.Instance.PlayTrashSound();
 			Singleton<GameManager>.Instance.powderName = null;
 			this.powderTexture.mainTexture = null;
 

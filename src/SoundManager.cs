@@ -40,7 +40,7 @@ public class SoundManager : Singleton<SoundManager>
 		effectsSource.PlayOneShot(cuttingSound);
 	}
 
-	public void PlaytrashSound()
+	public void PlayTrashSound()
 	{
 		effectsSource.PlayOneShot(trashSound);
 	}
