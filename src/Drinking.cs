@@ -27,6 +27,8 @@ public class Drinking : MonoBehaviour {
 				guesture.SetActive(false);
 				continueDrinking = true;
 				// Each tick drains 0.001, so a full glass takes about 1000 ticks of holding.
+				// The repeating call of an earlier press stops first, so a re-press keeps that rate.
+				CancelInvoke();
 				InvokeRepeating("StartDrinking", 0.001f, 0.001f);
 				Singleton<SoundManager>.Instance.PlayDrinkingSound();
 			}

@@ -134,6 +134,8 @@ public class MenuTests : GameTest
 		Assert.Equal(level, drinking.juice.fillAmount);
 
 		Press(glass, true);
+		EngineHost.Run(0.3f);
+		Assert.InRange(drinking.juice.fillAmount, level - 0.35f, level - 0.25f);
 		EngineHost.Run(1);
 		Assert.True(drinking.juice.fillAmount < 0.001f);
 		Assert.False(glass.GetComponent<BoxCollider>().enabled || Sound.inGameLoopSource.isPlaying);
