@@ -88,6 +88,8 @@ public class PourMilk : MonoBehaviour {
 			transform.parent.gameObject.GetComponent<TweenRotation>().PlayReverse();
 			// The jug tilts back and becomes draggable again. The cap unlocks 0.7s later, after
 			// the tilt-back.
+			transform.parent.gameObject.GetComponent<BoxCollider>().enabled = true;
+			transform.parent.gameObject.GetComponent<UIDragObject>().enabled = true;
 			transform.parent.gameObject.GetComponent<ToolController>().enabled = true;
 			Invoke("RePosition", 0.7f);
 			
